@@ -1,0 +1,48 @@
+using Microsoft.Win32;
+
+namespace AppLibrary
+{
+    /// <summary>
+    /// Keeps the classic or new home view as a per-user registry flag, "1" for classic.
+    /// </summary>
+    public static class ClassViewSwitchManager
+    {
+        private const string Key = @"Software\Daltelix\Xcalibur\Home Page\Settings";
+        private const string FlagName = "IsClassicView";
+        private const string ClassicViewNo = "0";
+        private const string ClassicViewYes = "1";
+
+        /// <summary>
+        /// A missing key or missing value means the new view.
+        /// </summary>
+        public static bool IsClassicView()
+        {
+            using (RegistryKey registryKey = Registry.CurrentUser.OpenSubKey(Key))
+            {
+                if (registryKey != null)
+                {
+                    // The cast throws if the value was stored as something other than a string.
+                    string flag = (string)(registryKey.GetValue(FlagName, ClassicViewNo));
+                    registryKey.Close();
+                    return flag == ClassicViewYes;
+                }
+            }
+
+            return false;
+        }
+
+        /// <summary>
+        /// Flips the current setting; OpenSubKey does not create the key, so when it is absent
+        /// registryKey is null and SetValue throws.
+        /// </summary>
+        public static void ChangeClassicViewSetting()
+        {
+            string classicViewFlag = IsClassicView() ? ClassicViewNo : ClassicViewYes;
+            using (RegistryKey registryKey = Registry.CurrentUser.OpenSubKey(Key, true))
+            {
+                registryKey.SetValue(FlagName, classicViewFlag);
+                registryKey.Close();
+            }
+        }
+    }
+}
