@@ -32,13 +32,13 @@ namespace AppLibrary
         }
 
         /// <summary>
-        /// Flips the current setting; OpenSubKey does not create the key, so when it is absent
-        /// registryKey is null and SetValue throws.
+        /// Flips the current setting; CreateSubKey opens the key writable, or creates it when it is
+        /// absent, so the first switch sets the classic view.
         /// </summary>
         public static void ChangeClassicViewSetting()
         {
             string classicViewFlag = IsClassicView() ? ClassicViewNo : ClassicViewYes;
-            using (RegistryKey registryKey = Registry.CurrentUser.OpenSubKey(Key, true))
+            using (RegistryKey registryKey = Registry.CurrentUser.CreateSubKey(Key))
             {
                 registryKey.SetValue(FlagName, classicViewFlag);
                 registryKey.Close();

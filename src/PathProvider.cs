@@ -51,7 +51,7 @@ namespace AppLibrary
             string applicationPath = (string.IsNullOrEmpty(PathInfo.RegApplicationPath) ? PathInfo.StoreApplicationPath : PathInfo.RegApplicationPath);
             SetProgramPathAndParam(applicationPath);
             // A market filter keeps the product only if the parameter text contains it, ignoring
-            // case; with no usable path ProgramParam is null here and this throws.
+            // case; with no usable path ProgramParam is empty here, so the result stays empty.
             if (!string.IsNullOrEmpty(PathInfo.Market) && !ProgramParam.ToLower().Contains(PathInfo.Market.ToLower()))
             {
                 return resultPath;
@@ -139,13 +139,13 @@ namespace AppLibrary
         /// </summary>
         private void SetProgramPathAndParam(string applicationPath)
         {
-            // Leaves ProgramPath and ProgramParam null when there is no path.
+            // Leaves ProgramPath null and ProgramParam empty when there is no path.
+            ProgramParam = string.Empty;
             if (string.IsNullOrEmpty(applicationPath)) { return; }
 
             string[] splitItem = { "\"" };
             string[] items = applicationPath.Split(splitItem, StringSplitOptions.RemoveEmptyEntries);
             ProgramPath = applicationPath;
-            ProgramParam = string.Empty;
             if (items.Length > 1)
             {
                 ProgramPath = items[0];
