@@ -15,10 +15,12 @@ namespace AppLibrary.Example
             var home = new AppHomeObject();
             home.Load(0);
             var tiles = home.HomeAppInfos.AppLibInfoList;
+            var installedApps = tiles.FindAll(x => x.IsInstalledApp());
+            var webLinks = tiles.FindAll(x => x.IsWebLink());
             var indexProvider = new IndexProvider();
-            indexProvider.SaveNewTabFile(0, tiles.FindAll(x => x.IsInstalledApp()), tiles.FindAll(x => x.IsWebLink()));
+            indexProvider.SaveNewTabFile(0, installedApps, webLinks);
             PrintPage(DataDirectoryLocator.GetNewTabUriFullName(), "<li id=");
-            indexProvider.SaveLibFile(0, tiles.FindAll(x => x.IsInstalledApp()), tiles.FindAll(x => x.IsWebLink()));
+            indexProvider.SaveLibFile(0, installedApps, webLinks);
             PrintPage(DataDirectoryLocator.GetAppLibUriFullName(), "<li id=");
 
             var store = new AppStoreObject();
