@@ -49,10 +49,11 @@ namespace AppLibrary
             }
 
             XmlSerializer serializer = new XmlSerializer(typeof(AppStoreInfos));
-            Stream fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
-            AppStoreInfos tempAppStoreInfos = (AppStoreInfos)serializer.Deserialize(fileStream);
-            // The stream is not closed if deserializing throws.
-            fileStream.Close();
+            AppStoreInfos tempAppStoreInfos;
+            using (Stream fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
+            {
+                tempAppStoreInfos = (AppStoreInfos)serializer.Deserialize(fileStream);
+            }
 
             // Tags are given in file order, so reordering the file changes every entry's tags.
             int tagId = TagProvider.AppLibStartID;

@@ -89,14 +89,18 @@ namespace AppLibrary
                                     * using ProductVersion, because QualBrowser.exe does not contain
                                     * file version but product version. */
                                     if (File.Exists(shortCut.TargetPath) && Path.GetFileName(shortCut.TargetPath) == shortcutFileName &&
-                                        FileVersionInfo.GetVersionInfo(shortCut.TargetPath).ProductVersion.StartsWith(ProductVersion))
+                                        FileVersionInfo.GetVersionInfo(shortCut.TargetPath).ProductVersion?.StartsWith(ProductVersion) == true)
                                     {
                                         resultPath = GetFormattedResultPath(shortCut.TargetPath, ProgramParam);
-                                        // Leaves only the inner loop; later folders are still
-                                        // searched and a later match replaces this one.
+                                        // The first match wins; the folder loop below stops too.
                                         break;
                                     }
                                 }
+                            }
+
+                            if (!string.IsNullOrEmpty(resultPath))
+                            {
+                                break;
                             }
                         }
                     }
@@ -135,17 +139,18 @@ namespace AppLibrary
 
         /// <summary>
         /// Splits on double quotes: "\"C:\a.exe\" -x" gives path "C:\a.exe" and parameter " -x"; a
-        /// string with no quotes stays whole with an empty parameter.
+        /// string with no parameter stays whole, less its quotes, with an empty parameter.
         /// </summary>
         private void SetProgramPathAndParam(string applicationPath)
         {
-            // Leaves ProgramPath null and ProgramParam empty when there is no path.
+            // Leaves ProgramPath and ProgramParam empty when there is no path.
+            ProgramPath = string.Empty;
             ProgramParam = string.Empty;
             if (string.IsNullOrEmpty(applicationPath)) { return; }
 
             string[] splitItem = { "\"" };
             string[] items = applicationPath.Split(splitItem, StringSplitOptions.RemoveEmptyEntries);
-            ProgramPath = applicationPath;
+            ProgramPath = applicationPath.Trim('"');
             if (items.Length > 1)
             {
                 ProgramPath = items[0];

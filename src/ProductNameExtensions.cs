@@ -18,14 +18,12 @@ namespace AppLibrary
             var tempProductName = productName;
             foreach (var knownProductName in knownProductNames)
             {
-                // The match uses Contains, but the cut is made at the known name's length from the
-                // start. The result is correct only when the name is a prefix; otherwise the wrong
-                // span is kept.
+                // The known name may stand anywhere; everything after it is cut.
                 if (productName.Contains(knownProductName))
                 {
-                    // For example, "Compound Discoverer 2.0" has length 23 and the name has length
-                    // 19, so 4 characters are removed. A null input throws here.
-                    tempProductName = productName.Remove(knownProductName.Length, productName.Length - knownProductName.Length);
+                    // For example, "Compound Discoverer 2.0" has length 23 and the name ends at 19,
+                    // so 4 characters are removed. A null input throws here.
+                    tempProductName = productName.Remove(productName.IndexOf(knownProductName) + knownProductName.Length);
                     break;
                 }
             }

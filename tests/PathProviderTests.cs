@@ -23,6 +23,7 @@ namespace AppLibrary.Tests
             {
                 Assert.Equal(regApp, Launch(new PathInfo() { RegApplicationPath = regApp, StoreApplicationPath = storeApp }));
                 Assert.Equal(storeApp, Launch(new PathInfo() { StoreApplicationPath = storeApp }));
+                Assert.Equal(regApp, Launch(new PathInfo() { RegApplicationPath = "\"" + regApp + "\"" }));
                 Assert.Equal("\"" + regApp + "\" -x", Launch(new PathInfo() { RegApplicationPath = "\"" + regApp + "\" -x" }));
                 Assert.Equal("\"" + regApp + "\" -Market=EU", Launch(new PathInfo() { RegApplicationPath = "\"" + regApp + "\" -Market=EU", Market = "eu" }));
                 Assert.Equal(string.Empty, Launch(new PathInfo() { RegApplicationPath = "\"" + regApp + "\" -Market=EU", Market = "US" }));
@@ -37,10 +38,11 @@ namespace AppLibrary.Tests
         }
 
         [Fact]
-        public void AProductWithNoPathGivesAnEmptyCommandLineWithOrWithoutAMarket()
+        public void AProductWithNoPathGivesAnEmptyCommandLineWithOrWithoutAMarketOrFolder()
         {
             Assert.Equal(string.Empty, Launch(new PathInfo()));
             Assert.Equal(string.Empty, Launch(new PathInfo() { Market = "EU" }));
+            Assert.Equal(string.Empty, Launch(new PathInfo() { RegInstallationPath = Path.GetTempPath() }));
         }
     }
 }

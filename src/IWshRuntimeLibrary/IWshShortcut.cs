@@ -23,6 +23,11 @@ namespace IWshRuntimeLibrary
         }
 
         /// <summary>
+        /// Holds the vtable slots of the members between FullName and TargetPath.
+        /// </summary>
+        void _VtblGap1_9();
+
+        /// <summary>
         /// The setter marshals the path as a BSTR on the way in.
         /// </summary>
         [DispId(1005)]

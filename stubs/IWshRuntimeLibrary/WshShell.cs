@@ -53,6 +53,10 @@ namespace IWshRuntimeLibrary
 
             public string FullName { get; private set; }
 
+            public void _VtblGap1_9()
+            {
+            }
+
             public string TargetPath { get; set; }
         }
     }
