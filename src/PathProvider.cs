@@ -108,10 +108,9 @@ namespace AppLibrary
             }
             else//Condition2, replace with regInstallationPath
             {
-                string tempDir = PathInfo.RegInstallationPath;
                 // The program path is a format string with {0} as the installation folder, for
                 // example "{0}\bin\app.exe" with "C:\Prog" gives "C:\Prog\bin\app.exe".
-                string tempResult = string.Format(ProgramPath, tempDir);
+                string tempResult = string.Format(ProgramPath, PathInfo.RegInstallationPath);
                 if (File.Exists(tempResult))
                 {
                     resultPath = GetFormattedResultPath(tempResult, ProgramParam);
