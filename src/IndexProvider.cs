@@ -186,10 +186,10 @@ namespace AppLibrary
 
             // Its id is "try_" plus the store tag, which matches the more_, how_ and sys_ id
             // scheme.
-            var sbuf = "<a class=\"" + buttonStyle + "\" href=\"" + appStoreInfo.TryItNow + "\" id=\"try_" + appStoreInfo.StoreTag + "\" target=\"_blank\"><h4>Try</h4></a>\n";
+            var tryItNowAnchor = "<a class=\"" + buttonStyle + "\" href=\"" + appStoreInfo.TryItNow + "\" id=\"try_" + appStoreInfo.StoreTag + "\" target=\"_blank\"><h4>Try</h4></a>\n";
 
             body.Append("<div class=\"AppStoreTryItButton\">\n");
-            body.Append(sbuf);
+            body.Append(tryItNowAnchor);
             body.Append(DivEnd);
         }
 
